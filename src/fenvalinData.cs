@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Collections;
 using System.Drawing;
-using AdvancedList;
 
 namespace PocketFENVALIN
 {
