@@ -140,12 +140,12 @@ namespace PocketFENVALIN
 			//Hack to fix VStudio Designer issue, not sure what's going on, sigh
 			tabControl1.Controls.SetChildIndex( tabPage4, 1 );
 			// Each call moves a page to index 1 and pushes the pages placed earlier after it, so
-			// the order of these calls decides the final tab order.
+			// the order of these calls decides the final tab order; Main goes first, at index 0.
 			tabControl1.Controls.SetChildIndex( tabPage7, 1 );
 			tabControl1.Controls.SetChildIndex( tabPage3, 1 );		
 			tabControl1.Controls.SetChildIndex( tabPage6, 1 );	
 			tabControl1.Controls.SetChildIndex( tabPage2, 1 );	
-			tabControl1.Controls.SetChildIndex( tabPage1, 1 );	
+			tabControl1.Controls.SetChildIndex( tabPage1, 0 );	
 			
 		
 			// Assigning through the property also sets Data.DistanceLbl, which the field
@@ -813,7 +813,7 @@ namespace PocketFENVALIN
 					string sStage = fenvalinData.stages[e.RowIndex];
 					int iStage = 0;
 
-					if( sStage != "R" )
+					if( sStage != "Rest" && sStage != "P" )
 					{
 						iStage = Convert.ToInt32( sStage );
 					}
@@ -836,10 +836,10 @@ namespace PocketFENVALIN
 			
 			LoadFENVALIN();
 
-			this.lvRoute.Width = this.Width - 8;
+			this.lvRoute.Width = this.tabPage2.Width - 8;
 			lvRoute.Left = 4;
 
-			this.lvMountains.Width = this.Width - 8;
+			this.lvMountains.Width = this.tabPage6.Width - 8;
 			lvMountains.Left = 4;
 
 			CloseSplash();
@@ -1045,18 +1045,14 @@ namespace PocketFENVALIN
 				// For example, 1:30:15 gives 5400 + 1800 + 15 = 5415 seconds.
 				int iTotalSec = (iHour * 3600) + (iMin * 60) + iSec;
 
-				// A zero distance throws DivideByZeroException, which the empty catch swallows.
-				decimal rKmhr	= (decimal)iTotalSec / rKm; //hours for distance
+				// A zero time throws DivideByZeroException, which the empty catch swallows.
+				decimal rKmhr	= rKm * 3600 / iTotalSec; //distance per hour
 
-				decimal rmi		= (decimal)iTotalSec * kmmi;
-				
-				decimal rmihr	= rKmhr / 60;
-				
-				decimal rmimin	= rmi / 60;
+				decimal rmihr	= rKmhr * kmmi;
 
-				lblkmhr.Text = (rmihr).ToString("#,###.##");
+				lblkmhr.Text = (rKmhr).ToString("#,###.##");
 
-				lblmihr.Text = (rmimin).ToString("#,###.##");
+				lblmihr.Text = (rmihr).ToString("#,###.##");
 			}
 			catch
 			{

@@ -109,13 +109,13 @@ namespace PocketFENVALIN
 		/// </summary>
 		private void frmProfile_Load(object sender, EventArgs e)
 		{
-			panel1.Width = this.Width - vScrollBar1.Width;
-			panel1.Height = this.Height - hScrollBar1.Height;
+			panel1.Width = this.ClientSize.Width - vScrollBar1.Width;
+			panel1.Height = this.ClientSize.Height - hScrollBar1.Height;
 			panel1.Location = new Point(0, 0);
-			vScrollBar1.Location = new Point(this.Width - vScrollBar1.Width, 0);
-			vScrollBar1.Height = this.Height;
-			hScrollBar1.Location = new Point(0, this.Height - hScrollBar1.Height);
-			hScrollBar1.Width = this.Width - vScrollBar1.Width;
+			vScrollBar1.Location = new Point(this.ClientSize.Width - vScrollBar1.Width, 0);
+			vScrollBar1.Height = this.ClientSize.Height;
+			hScrollBar1.Location = new Point(0, this.ClientSize.Height - hScrollBar1.Height);
+			hScrollBar1.Width = this.ClientSize.Width - vScrollBar1.Width;
 			picMap.Location = new Point(0, 0);
 		}
 

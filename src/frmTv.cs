@@ -13,7 +13,7 @@ namespace PocketFENVALIN
     public class frmTv : System.Windows.Forms.Form
     {
 
-        private ArrayList schedule;
+        private ArrayList schedule = new ArrayList();
         /// <summary>
         /// Index into cboTimeZones: 0 is Eastern, 1 is Pacific.
         /// </summary>
@@ -100,6 +100,7 @@ namespace PocketFENVALIN
         #endregion
         public frmTv()
         {
+            InitializeComponent();
         }
 
         private Label lblData;
