@@ -41,6 +41,16 @@ namespace PocketFENVALIN
             {
                 case MapTypes.Full:
                     picMap.Image = new System.Drawing.Bitmap(thisExe.GetManifestResourceStream("PocketFENVALIN.resources.map_full.PNG"));
+                    // Only the full map opens centered. The image is shifted by half its size and
+                    // the scroll values are set to match, so a 1000-pixel-wide image gives Left
+                    // -500 and Value 500.
+                    picMap.Top = -(picMap.Image.Height / 2);
+                    picMap.Left = -(picMap.Image.Width / 2);
+                    // The maxima must hold the image size before the values are set.
+                    hScrollBar1.Maximum = picMap.Image.Width;
+                    vScrollBar1.Maximum = picMap.Image.Height;
+                    hScrollBar1.Value = picMap.Image.Width / 2;
+                    vScrollBar1.Value = picMap.Image.Height / 2;
                     break;
 
                 case MapTypes.North:
@@ -58,15 +68,6 @@ namespace PocketFENVALIN
             picMap.Height = picMap.Image.Height;
             hScrollBar1.Maximum = picMap.Width;
             vScrollBar1.Maximum = picMap.Height;
-
-            // Only the full map opens centered. The scroll values are set once the maxima hold the
-            // image size, and they shift the image, so a 1000-pixel-wide image gives Value 500 and
-            // Left -500.
-            if (type == MapTypes.Full)
-            {
-                hScrollBar1.Value = picMap.Image.Width / 2;
-                vScrollBar1.Value = picMap.Image.Height / 2;
-            }
 
             picZoomIn.MouseUp += new MouseEventHandler(picZoomIn_MouseUp);
             picZoomOut.MouseUp += new MouseEventHandler(picZoomOut_MouseUp);

@@ -162,34 +162,29 @@ namespace PocketFENVALIN.Tests
 			});
 		}
 
-		[Fact]
-		public void StakesTab_ShowsTheStakesAndScrollsThem()
+		/// <summary>The tab shows text in its label, whose bar scrolls it beyond its panel.</summary>
+		static void ShowsAndScrolls(int tab, string label, string bar, string panel, string text)
 		{
 			App.Ui(() =>
 			{
-				ShowTab(3);
-				Label stakes = Get<Label>("lblStakes");
-				Assert.Equal(fenvalinData.Stakes, stakes.Text);
-				VScrollBar bar = Get<VScrollBar>("vScrollBarStakes");
-				Assert.True(bar.Maximum > Get<Panel>("panel3").Height);
-				bar.Value = 40;
-				Assert.Equal(-40, stakes.Top);
+				ShowTab(tab);
+				Assert.Equal(text, Get<Label>(label).Text);
+				Assert.True(Get<VScrollBar>(bar).Maximum > Get<Panel>(panel).Height);
+				Get<VScrollBar>(bar).Value = 40;
+				Assert.Equal(-40, Get<Label>(label).Top);
 			});
+		}
+
+		[Fact]
+		public void StakesTab_ShowsTheStakesAndScrollsThem()
+		{
+			ShowsAndScrolls(3, "lblStakes", "vScrollBarStakes", "panel3", fenvalinData.Stakes);
 		}
 
 		[Fact]
 		public void FactsTab_ShowsTheFactsAndScrollsThem()
 		{
-			App.Ui(() =>
-			{
-				ShowTab(4);
-				Label facts = Get<Label>("lblFacts");
-				Assert.Equal(fenvalinData.Facts, facts.Text);
-				VScrollBar bar = Get<VScrollBar>("vScrollBarFacts");
-				Assert.True(bar.Maximum > Get<Panel>("panel1").Height);
-				bar.Value = 40;
-				Assert.Equal(-40, facts.Top);
-			});
+			ShowsAndScrolls(4, "lblFacts", "vScrollBarFacts", "panel1", fenvalinData.Facts);
 		}
 
 		[Fact]
