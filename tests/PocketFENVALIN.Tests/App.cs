@@ -145,19 +145,7 @@ namespace PocketFENVALIN.Tests
 		/// <summary>Clicks the message box's button that reads text.</summary>
 		public static void Press(Form box, string text)
 		{
-			Descendants(box).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
-		}
-
-		public static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
-		{
-			foreach (Control child in control.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in Descendants(child))
-				{
-					yield return grandChild;
-				}
-			}
+			box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
 		}
 	}
 }
