@@ -39,7 +39,7 @@ namespace PocketFENVALIN
 			timer = new Timer();
 			timer.Interval=(300);
 			timer.Tick+=new EventHandler(this.timer_Tick);
-			// The buffer takes the form size at construction, before Load maximizes the form.
+			// The buffer takes the logo's size at construction; each frame is laid out on the buffer, not the maximized form.
 			bmpOff= new Bitmap(this.Width, this.Height);
 			gxOff= Graphics.FromImage(bmpOff);
 
@@ -97,15 +97,15 @@ namespace PocketFENVALIN
 			// Each frame is composed off-screen and handed to the picture box whole.
 			gxOff.Clear(System.Drawing.Color.White);
 			gxOff.DrawImage(bkrnd,0,0);
-			gxOff.DrawString("©Copyright Amaury Sport Organisation/A.S.O. 2006", new Font( "Tahoma", 7, System.Drawing.FontStyle.Regular),new System.Drawing.SolidBrush(System.Drawing.Color.White), new Rectangle(5,this.Height-18,this.Width,18) );
-			gxOff.DrawImage(bike, new Rectangle(bikeX, this.Height / 2 - bike.Height / 2, bike.Width, bike.Height), 0, 0, bike.Width,bike.Height, GraphicsUnit.Pixel, attrib);
+			gxOff.DrawString("©Copyright Amaury Sport Organisation/A.S.O. 2006", new Font( "Tahoma", 7, System.Drawing.FontStyle.Regular),new System.Drawing.SolidBrush(System.Drawing.Color.White), new Rectangle(5,bmpOff.Height-18,bmpOff.Width,18) );
+			gxOff.DrawImage(bike, new Rectangle(bikeX, bmpOff.Height / 2 - bike.Height / 2, bike.Width, bike.Height), 0, 0, bike.Width,bike.Height, GraphicsUnit.Pixel, attrib);
 			picSplash.Image=bmpOff;
 			picSplash.Refresh();
 
 			// Moves half the bike's width per 300 ms tick, e.g. 20 px for a 40 px bike, and wraps
 			// to the left edge past the right.
 			bikeX= bikeX + bike.Width / 2;
-			if (bikeX > this.Width-2)
+			if (bikeX > bmpOff.Width-2)
 			{
 				bikeX=0;
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PocketFENVALIN;
@@ -249,9 +250,28 @@ namespace PocketFENVALIN.Tests
 			{
 				PictureBox logo = App.Get<PictureBox>(f, "picSplash");
 				Assert.NotNull(logo.Image);
+				// The bike's dark pixels lie on the logo's middle row, at another place on the next tick.
+				int first = BikeOnNextTick(f, logo), second = BikeOnNextTick(f, logo);
+				Assert.InRange(first, 0, 239);
+				Assert.InRange(second, 0, 239);
+				Assert.NotEqual(first, second);
 				App.Raise(logo, "OnMouseUp", App.Tap(5, 5));
 			}));
 			Assert.Equal(DialogResult.OK, about.DialogResult);
+		}
+
+		/// <summary>Lets the About timer tick once; returns the first x of the bike on the middle row of the 240x319 frame, or -1.</summary>
+		static int BikeOnNextTick(Form about, PictureBox logo)
+		{
+			int bikeX = App.Get<int>(about, "bikeX");
+			DateTime until = DateTime.Now.AddSeconds(5);
+			while (App.Get<int>(about, "bikeX") == bikeX && DateTime.Now < until)
+			{
+				Application.DoEvents();
+			}
+			Bitmap frame = (Bitmap)logo.Image;
+			Assert.Equal(new Size(240, 319), frame.Size);
+			return Enumerable.Range(0, frame.Width).Where(x => frame.GetPixel(x, frame.Height / 2).R < 100).DefaultIfEmpty(-1).First();
 		}
 
 		[Fact]
