@@ -11,17 +11,17 @@ namespace PocketFENVALIN.Tests
 	/// <summary>One test for each job of the program, run as a user runs it from frmMain.Main.</summary>
 	public class JobTests
 	{
-		static T Get<T>(string field)
+		internal static T Get<T>(string field)
 		{
 			return App.Get<T>(App.Main, field);
 		}
 
-		static void Click(string menu)
+		internal static void Click(string menu)
 		{
 			Get<MenuItem>(menu).PerformClick();
 		}
 
-		static void ShowTab(int index)
+		internal static void ShowTab(int index)
 		{
 			Get<TabControl>("tabControl1").SelectedIndex = index;
 		}

@@ -89,26 +89,26 @@ namespace PocketFENVALIN.Tests
 		{
 			App.Ui(() =>
 			{
-				App.Get<TabControl>(App.Main, "tabControl1").SelectedIndex = 5;
+				JobTests.ShowTab(5);
 				string[] results = { "lblmi", "lblft", "lblmihr1", "lblkmhr", "lblmihr" };
 				foreach (string label in results)
 				{
-					App.Get<Label>(App.Main, label).Text = "kept";
+					JobTests.Get<Label>(label).Text = "kept";
 				}
 				foreach (string bad in new[] { "five", "" })
 				{
-					App.Get<TextBox>(App.Main, "txtkm").Text = bad;
-					App.Get<TextBox>(App.Main, "txtkmhr").Text = bad;
-					App.Get<Button>(App.Main, "btnkm").PerformClick();
-					App.Get<Button>(App.Main, "btnkmhr").PerformClick();
+					JobTests.Get<TextBox>("txtkm").Text = bad;
+					JobTests.Get<TextBox>("txtkmhr").Text = bad;
+					JobTests.Get<Button>("btnkm").PerformClick();
+					JobTests.Get<Button>("btnkmhr").PerformClick();
 				}
 				foreach (string[] input in new[] { new[] { "five", "01:00:00" }, new[] { "40", "1 hour" }, new[] { "40", "00:00:00" } })
 				{
-					App.Get<TextBox>(App.Main, "txtkmtime").Text = input[0];
-					App.Get<TextBox>(App.Main, "txttime").Text = input[1];
-					App.Get<Button>(App.Main, "btnkmtime").PerformClick();
+					JobTests.Get<TextBox>("txtkmtime").Text = input[0];
+					JobTests.Get<TextBox>("txttime").Text = input[1];
+					JobTests.Get<Button>("btnkmtime").PerformClick();
 				}
-				Assert.Equal(results.Select(r => "kept"), results.Select(r => App.Get<Label>(App.Main, r).Text));
+				Assert.Equal(results.Select(r => "kept"), results.Select(r => JobTests.Get<Label>(r).Text));
 			});
 		}
 
@@ -117,8 +117,8 @@ namespace PocketFENVALIN.Tests
 		{
 			App.Ui(() =>
 			{
-				App.Get<TabControl>(App.Main, "tabControl1").SelectedIndex = 1;
-				AdvancedList route = App.Get<AdvancedList>(App.Main, "lvRoute");
+				JobTests.ShowTab(1);
+				AdvancedList route = JobTests.Get<AdvancedList>("lvRoute");
 				route.EnsureVisible(route.DataRows[0]);
 				int firstLink = route.Templates[route.HeaderRow.TemplateIndex].Height + 22;
 				Form prologue = App.Dialog(() => App.Raise(route, "OnMouseUp", App.Tap(10, firstLink)),
@@ -136,7 +136,7 @@ namespace PocketFENVALIN.Tests
 		[Fact]
 		public void TvSchedule_ShowsEasternTimesShiftedForPacificAndPacificSlotsAsTheyAre()
 		{
-			App.Ui(() => App.Dialog(() => App.Get<MenuItem>(App.Main, "menuTv").PerformClick(), tv =>
+			App.Ui(() => App.Dialog(() => JobTests.Click("menuTv"), tv =>
 			{
 				ArrayList schedule = App.Get<ArrayList>(tv, "schedule");
 				DateTime eight = new DateTime(2006, 7, 1, 20, 0, 0);
