@@ -671,18 +671,18 @@ namespace PocketFENVALIN
 				}
 				else
 				{
-					int day = System.DateTime.Today.Day;
+					int day = ( System.DateTime.Today - new System.DateTime( 2006, 7, 1 ) ).Days;
 					today = "Today is " + System.DateTime.Today.ToLongDateString() + "\r\n";
-					// After the start, the stage index is the day of the month minus 2, so day 5
-					// gives index 3 in both stages and Schedule. An index out of range throws into
+					// After the start, the stage index is the number of days since July 1, so July 5
+					// gives index 4 in both stages and Schedule. An index out of range throws into
 					// the catch below, and lblToday keeps only the first line built so far.
-					today += "Stage: " + fenvalinData.stages[day-2];
+					today += "Stage: " + fenvalinData.stages[day];
 					
-					fenvalinData.ScheduleData sched = ((fenvalinData.ScheduleData)fenvalinData.Schedule[day-2]);
+					fenvalinData.ScheduleData sched = ((fenvalinData.ScheduleData)fenvalinData.Schedule[day]);
 					string distString = sched.fromCity + "-" + sched.toCity + " " + sched.distKm + "km";
 					today += " "  + distString;
 					
-					this.lblCurrentStage.Text = fenvalinData.stages[day-2] + " " + sched.fromCity + "-" + sched.toCity + " " + sched.distKm + Data.DistanceLbl;
+					this.lblCurrentStage.Text = fenvalinData.stages[day] + " " + sched.fromCity + "-" + sched.toCity + " " + sched.distKm + Data.DistanceLbl;
 					
 
 				}
@@ -970,8 +970,8 @@ namespace PocketFENVALIN
 
 		private void pictureBox2_MouseUp( object sender, MouseEventArgs e)
 		{
-			// Before the second race day the selection is cleared. Otherwise the day of the month
-			// minus 2 is used, and an out-of-range index is ignored, leaving the selection
+			// Before the second race day the selection is cleared. Otherwise the number of days
+			// since July 1 is used, and an out-of-range index is ignored, leaving the selection
 			// unchanged.
 			if( System.DateTime.Today < new System.DateTime( 2006,7,2 ) )
 			{
@@ -980,8 +980,8 @@ namespace PocketFENVALIN
 			}
 
 			
-			int day = System.DateTime.Today.Day;
-			int day2 = day - 2;
+			int day = ( System.DateTime.Today - new System.DateTime( 2006, 7, 1 ) ).Days;
+			int day2 = day;
 			try
 			{
 				this.cboDays.SelectedIndex = day2;

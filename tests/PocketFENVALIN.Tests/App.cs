@@ -43,7 +43,7 @@ namespace PocketFENVALIN.Tests
 			ProgramThread.Start();
 			DateTime until = DateTime.Now.AddSeconds(60);
 			// Load is done once the lists are filled and the splash is gone. The message box that
-			// LoadFENVALIN shows on some days of the month is answered meanwhile.
+			// LoadFENVALIN shows on days outside the race is answered meanwhile.
 			while (!Loaded())
 			{
 				Assert.True(DateTime.Now < until, "frmMain did not load");

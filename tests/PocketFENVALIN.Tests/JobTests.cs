@@ -56,9 +56,9 @@ namespace PocketFENVALIN.Tests
 			App.Ui(() =>
 			{
 				ShowTab(0);
-				// The expectation is worked out from today as frmMain does: the day of the month
-				// minus 2 indexes the stages; outside them only the first line is left.
-				int day = DateTime.Today.Day - 2;
+				// The days since July 1 index the stages; outside them only the first line is left,
+				// and no other day's stage stands as today's.
+				int day = (DateTime.Today - new DateTime(2006, 7, 1)).Days;
 				string today = "Today is " + DateTime.Today.ToLongDateString() + "\r\n";
 				if (day >= 0 && day < fenvalinData.stages.Length)
 				{
@@ -82,7 +82,7 @@ namespace PocketFENVALIN.Tests
 				int before = day == 0 ? 1 : 0;
 				days.SelectedIndex = before;
 				App.Raise(Get<PictureBox>("pictureBox2"), "OnMouseUp", App.Tap(5, 5));
-				Assert.Equal(day >= -1 && day < days.Items.Count ? day : before, days.SelectedIndex);
+				Assert.Equal(day < 1 ? -1 : day < days.Items.Count ? day : before, days.SelectedIndex);
 			});
 		}
 
