@@ -32,14 +32,14 @@ namespace PocketFENVALIN
 				urls.Append(url + "\r\n");
 			}
 
-			// Height assumes 16 characters per 12 px row: 400 characters give 25 rows, 300 px.
-			// Under 16 characters gives zero height, and the appended links are not counted.
-			int rows = city.Description.Length / 16;
+			this.lblDetail.Text = city.Description + "\r\n\r\n" +urls.ToString();
+			// Height assumes 16 characters per 12 px row of the whole text, links included, and
+			// counts a part row as a row: 400 characters give 25 rows, 300 px.
+			int rows = (this.lblDetail.Text.Length + 15) / 16;
 			this.lblDetail.Height = rows * 12;
 			// The scroll range equals the label height because scrolling moves the label up by the
 			// scroll value.
 			this.vScrollBar1.Maximum = this.lblDetail.Height;
-			this.lblDetail.Text = city.Description + "\r\n\r\n" +urls.ToString();
 			this.Text = city.City;
 			this.lblName.Text = city.City;
 			// The icon starts hidden; tapping it opens the profile for this stage.
@@ -128,6 +128,7 @@ namespace PocketFENVALIN
 		{
 			frmProfile profile = new frmProfile(stage);
 			profile.ShowDialog();
+			profile.Dispose();
 		}
 
 	}

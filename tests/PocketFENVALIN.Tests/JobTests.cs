@@ -123,11 +123,14 @@ namespace PocketFENVALIN.Tests
 				App.Dialog(() => App.Raise(route, "OnMouseUp", App.Tap(110, route.ClientSize.Height - 11)), detail =>
 				{
 					Assert.Equal("Pau", App.Get<Label>(detail, "lblName").Text);
-					Assert.Contains("www.pau.fr", App.Get<Label>(detail, "lblDetail").Text);
+					Label text = App.Get<Label>(detail, "lblDetail");
+					Assert.Contains("www.pau.fr", text.Text);
+					// The label holds its whole text at its width, so the links at its foot show.
+					Assert.InRange(TextRenderer.MeasureText(text.Text, text.Font, new Size(text.Width, 0), TextFormatFlags.WordBreak).Height, 1, text.Height);
 					PictureBox icon = App.Get<PictureBox>(detail, "picMountain");
 					Assert.True(icon.Visible);
-					Form profile = App.Dialog(() => App.Raise(icon, "OnMouseUp", App.Tap(1, 1)), f => { });
-					Assert.Same(fenvalinData.mountainProfiles[0], App.Get<PictureBox>(profile, "picMap").Image);
+					App.Dialog(() => App.Raise(icon, "OnMouseUp", App.Tap(1, 1)), profile =>
+						Assert.Same(fenvalinData.mountainProfiles[0], App.Get<PictureBox>(profile, "picMap").Image));
 				});
 			});
 		}
