@@ -31,6 +31,7 @@ namespace PocketFENVALIN
 			Stream stream = asm.GetManifestResourceStream(asm.GetName().Name + "." + FileName);
 			TextReader reader = new StreamReader(stream);
 			string fulldata = reader.ReadToEnd();
+			reader.Close();
 			// Each offset lands past its marker: 13 is the length of "Data=Schedule", the others
 			// are marker length plus 2. All four markers must exist in this order, or a Substring
 			// length goes negative and throws.

@@ -97,7 +97,11 @@ namespace PocketFENVALIN
 			// Each frame is composed off-screen and handed to the picture box whole.
 			gxOff.Clear(System.Drawing.Color.White);
 			gxOff.DrawImage(bkrnd,0,0);
-			gxOff.DrawString("©Copyright Amaury Sport Organisation/A.S.O. 2006", new Font( "Tahoma", 7, System.Drawing.FontStyle.Regular),new System.Drawing.SolidBrush(System.Drawing.Color.White), new Rectangle(5,bmpOff.Height-18,bmpOff.Width,18) );
+			Font font = new Font( "Tahoma", 7, System.Drawing.FontStyle.Regular);
+			SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White);
+			gxOff.DrawString("©Copyright Amaury Sport Organisation/A.S.O. 2006", font, brush, new Rectangle(5,bmpOff.Height-18,bmpOff.Width,18) );
+			font.Dispose();
+			brush.Dispose();
 			gxOff.DrawImage(bike, new Rectangle(bikeX, bmpOff.Height / 2 - bike.Height / 2, bike.Width, bike.Height), 0, 0, bike.Width,bike.Height, GraphicsUnit.Pixel, attrib);
 			picSplash.Image=bmpOff;
 			picSplash.Refresh();

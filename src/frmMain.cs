@@ -456,6 +456,7 @@ namespace PocketFENVALIN
             this.lvMountains.ContextMenu = this.contextMenu1;
             this.lvMountains.Location = new System.Drawing.Point(8, 8);
             this.lvMountains.Size = new System.Drawing.Size(216, 216);
+            this.lvMountains.LargeImageList = this.imageList1;
             this.lvMountains.SmallImageList = this.imageList1;
             this.lvMountains.View = System.Windows.Forms.View.Tile;
             this.lvMountains.SelectedIndexChanged += new System.EventHandler(this.lvMountains_SelectedIndexChanged);

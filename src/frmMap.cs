@@ -163,7 +163,7 @@ namespace PocketFENVALIN
         {
             vScrollBar1.Location = new Point(this.Width - vScrollBar1.Width, 0);
             vScrollBar1.Height = this.Height - lblCopyright.Height;
-            lblCopyright.Location = new Point(lblCopyright.Left, this.Height - hScrollBar1.Height);
+            lblCopyright.Location = new Point(lblCopyright.Left, this.Height - lblCopyright.Height);
             picZoomIn.Location = new Point(0, 0);
             picZoomOut.Location = new Point(picZoomIn.Width, 0);
             hScrollBar1.Location = new Point(0, this.Height - lblCopyright.Height - hScrollBar1.Height);
