@@ -981,8 +981,7 @@ namespace PocketFENVALIN
 			}
 
 			
-			int day = ( System.DateTime.Today - new System.DateTime( 2006, 7, 1 ) ).Days;
-			int day2 = day;
+			int day2 = ( System.DateTime.Today - new System.DateTime( 2006, 7, 1 ) ).Days;
 			try
 			{
 				this.cboDays.SelectedIndex = day2;
